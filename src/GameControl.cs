@@ -779,6 +779,7 @@ public class GameControl : MonoBehaviour {
 				
 				if (GUI.Button (new Rect(YesXposition-ButtonXSize /2,YesYposition,ButtonXSize ,ButtonYSize),YesButton) ) { 
 				
+					Time.timeScale = 1f;
 					// Loads build index 0 rather than a scene by name.
 					Application.LoadLevel (0); 
 				
@@ -1019,6 +1020,6 @@ public class GameControl : MonoBehaviour {
 	}
 
 	public void PlaySaberOff(){
-		
+		SaberSFX.PlayOneShot (SaberOffSound);
 	}
 }
