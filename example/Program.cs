@@ -70,29 +70,24 @@ public static class Scene {
 	public static void Run (string line) {
 		string[] word = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		if (word.Length == 0 || word[0].StartsWith("#")) return;
+		int frames = 1;
 		try {
 			switch (word[0]) {
 			case "wait":
-				for (int frames = (int)Math.Round(float.Parse(word[1], CultureInfo.InvariantCulture) * 30); frames > 0; frames--) {
-					Host.Frame(1 / 30f);
-				}
+				frames = (int)Math.Round(float.Parse(word[1], CultureInfo.InvariantCulture) * 30);
 				break;
 			case "click":
 				Input.clickAt = new Vector2(float.Parse(word[1], CultureInfo.InvariantCulture), float.Parse(word[2], CultureInfo.InvariantCulture));
 				Input.clicked = true;
-				Host.Frame(1 / 30f);
 				break;
 			case "key":
 				Input.keyUp = (KeyCode)Enum.Parse(typeof(KeyCode), word[1]);
-				Host.Frame(1 / 30f);
 				break;
 			case "send":
 				game.gameObject.SendMessage(word[1]);
-				Host.Frame(1 / 30f);
 				break;
 			case "set":
 				Set(word[1], word[2]);
-				Host.Frame(1 / 30f);
 				break;
 			case "touch":
 				Collider bodyCollider = body.GetComponent<Collider>();
@@ -103,7 +98,6 @@ public static class Scene {
 					body.SendMessage("OnCollisionEnter", new Collision(groundCollider));
 					Console.WriteLine("contact delivered");
 				}
-				Host.Frame(1 / 30f);
 				break;
 			default:
 				throw new FormatException();
@@ -111,6 +105,10 @@ public static class Scene {
 		} catch (Exception e) when (e is FormatException || e is ArgumentException || e is IndexOutOfRangeException) {
 			Console.WriteLine("unknown command: " + line);
 			return;
+		}
+		// Every command but wait plays one frame; wait plays S seconds at 30 frames a second.
+		for (; frames > 0; frames--) {
+			Host.Frame(1 / 30f);
 		}
 		Console.WriteLine("state: panel=" + game.guiTexture.texture?.name + " started=" + game.GameStarted + " over=" + game.GameOver
 			+ " pause=" + game.Pause + " quit=" + game.QuitMenu + " score=" + game.Score + " health=" + game.Health
