@@ -469,11 +469,10 @@ public class GameControl : MonoBehaviour {
 		
 		sHeigth = Screen.height ;
 		
-		// guiRatioy holds the width ratio and guiRatiox the height ratio, so GUIsF.x scales by
-		// height and GUIsF.y by width. On a 1280x720 screen GUIsF.x is 720/1080 = 0.667 and
-		// GUIsF.y is 1280/1920 = 0.667; the two differ only when the aspect ratio is not 16:9.
-		guiRatioy = sWidth/1920;
-		guiRatiox = sHeigth/1080;
+		// GUIsF.x scales by the width ratio and GUIsF.y by the height ratio; the two differ only
+		// when the aspect ratio is not 16:9.
+		guiRatiox = sWidth/1920;
+		guiRatioy = sHeigth/1080;
 		
 		GUIsF = new Vector3 (guiRatiox,guiRatioy,1);
 		
@@ -611,6 +610,7 @@ public class GameControl : MonoBehaviour {
 					
 					newHIGHScore = true;
 					
+					PlayerHighScore = Score;
 					PreviewLabs.PlayerPrefs.SetFloat("PlayerHighScore",Score);
 					PreviewLabs.PlayerPrefs.Flush();
 				}
@@ -627,10 +627,9 @@ public class GameControl : MonoBehaviour {
 			MultiplierCooldown -= Time.deltaTime;
 			
 			if (MultiplierCooldown <= 0){
-				// On expiry the value becomes 0, not 1; the Plus methods use base points while the
-				// cooldown is at or below 0, but the Minus methods multiply by it and so deduct
-				// nothing.
-				Multiplier = 0;
+				// On expiry the value falls back to 1; the Plus methods use base points while the
+				// cooldown is at or below 0.
+				Multiplier = 1;
 				MultiplierTexture = Multiplier1;
 			}
 			

@@ -67,10 +67,10 @@ public class GameControlTests : SceneTest {
 		Run("send SetMultiplier3", "wait 3.5");
 		Assert.Equal(3, game.Multiplier);
 		Run("wait 0.6");
-		Assert.Equal(0, game.Multiplier);
+		Assert.Equal(1, game.Multiplier);
 		Assert.Equal("Multiplier1", game.MultiplierTexture.name);
 		Run("send PlusTenPoins", "send MinusBombPoins");
-		Assert.Equal(10, game.Score);
+		Assert.Equal(10 - 40, game.Score);
 	}
 	
 	[Fact]
@@ -83,6 +83,9 @@ public class GameControlTests : SceneTest {
 		Assert.False(Drawn("progressBarFull"));
 		Assert.True(Drawn("CoolDownBarFull"));
 		Assert.Contains("30 (260,40,200,60)", GUI.drawn);
+		Screen.width = 1440;
+		Run("wait 0.1");
+		Assert.Contains("30 (195,40,150,60)", GUI.drawn);
 	}
 	
 	[Fact]

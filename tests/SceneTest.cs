@@ -13,6 +13,7 @@ public class SceneTest {
 	public SceneTest () {
 		Console.SetOut(log);
 		Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;
+		Screen.width = 1920;
 		Scene.Start();
 	}
 	
