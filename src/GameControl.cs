@@ -594,7 +594,7 @@ public class GameControl : MonoBehaviour {
 				SpawnScript.StartIT= false;
 			
 				foreach (GameObject target in Orb) {
-				Destroy(target.gameObject);
+				Destroy(target);
 				// Keeps the spawner's live count in step with the orbs destroyed here.
 				SpawnScript.orbcount--;
 				}
