@@ -879,7 +879,7 @@ public class GameControl : MonoBehaviour {
 	/// Shows the seven help pictures for HelpPlayTime seconds each, then restarts itself. Setting
 	/// ShowHelp to false ends the cycle at the next restart.
 	/// </summary>
-	public System.Collections.IEnumerator PlayHelp(){
+	public IEnumerator PlayHelp(){
 		
 		if (ShowHelp){
 		
@@ -912,7 +912,7 @@ public class GameControl : MonoBehaviour {
 	
 	///Play animation
 	
-	public System.Collections.IEnumerator PlayAnim(){
+	public IEnumerator PlayAnim(){
 		
 		//Health reset
 		
@@ -970,7 +970,7 @@ public class GameControl : MonoBehaviour {
 	
 	///Buttons end game animation 
 	
-	public System.Collections.IEnumerator PlayEndAnim(){
+	public IEnumerator PlayEndAnim(){
 		
 		// Resets the spawner for the next round before the outro plays.
 		SpawnScript.orbcount = 0;
